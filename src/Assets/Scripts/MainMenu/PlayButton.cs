@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class PlayButton : MonoBehaviour {
+	void OnMouseDown() {
+		GameController.isIntimate = false;
+		SceneManager.LoadScene("instructions");
+	}
+}

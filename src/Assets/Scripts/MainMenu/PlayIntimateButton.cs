@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class PlayIntimateButton : MonoBehaviour {
+	void OnMouseDown() {
+		GameController.isIntimate = true;
+		SceneManager.LoadScene("instructions");
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class QuitButton : MonoBehaviour {
+	void OnMouseDown() {
+		Application.Quit();
+	}
+}

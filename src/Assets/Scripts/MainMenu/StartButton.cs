@@ -1,0 +1,9 @@
+using UnityEngine;
+
+using UnityEngine.SceneManagement;
+
+public class StartButton : MonoBehaviour {
+	void OnMouseDown() {
+		SceneManager.LoadScene("main");
+	}
+}
