@@ -42,7 +42,7 @@ namespace UnityEngine {
 
         public T GetComponent<T>() => GetComponents<T>().FirstOrDefault();
 
-        public IEnumerable<T> GetComponents<T>() => components.OfType<T>();
+        internal IEnumerable<T> GetComponents<T>() => components.OfType<T>();
 
         public T AddComponent<T>() where T : Component, new() {
             var component = new T { gameObject = this };
