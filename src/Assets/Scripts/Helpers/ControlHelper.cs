@@ -16,7 +16,7 @@ namespace GGJ {
 			public static ControlScheme p2Controls;
 
 			public static void setupControls(bool isIntimate) {
-				if (isIntimate != false) {
+				if (isIntimate) {
 					p1Controls = new ControlScheme(player1Intimate);
 					p2Controls = new ControlScheme(player2Intimate);
 				} else {
