@@ -25,8 +25,8 @@ public class HandController : MonoBehaviour {
         List<GameObject> activeFingerStates = playerHand.getActiveFingerStates();
         activeFingerStates.ForEach(f => f.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand");
 
-		GameObject basechalk = GameObject.Find("handbase_" + (isPlayer1 ? "p1" : "p2"));
-        basechalk.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand";
+		GameObject handBase = GameObject.Find("handbase_" + (isPlayer1 ? "p1" : "p2"));
+        handBase.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand";
 
         handState = playerHand.getStates();
     }

@@ -24,8 +24,8 @@ public class Player2Controller : MonoBehaviour {
         List<GameObject> activeFingerStates = playerHand.getActiveFingerStates();
         activeFingerStates.ForEach(f => f.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand");
 
-		GameObject basechalk = GameObject.Find("handbase_" + (isPlayer1 ? "p1" : "p2"));
-        basechalk.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand";
+		GameObject handBase = GameObject.Find("handbase_" + (isPlayer1 ? "p1" : "p2"));
+        handBase.GetComponent<SpriteRenderer>().sortingLayerName = "MainHand";
 
         handState2 = playerHand.getStates();
     }
